@@ -23,7 +23,7 @@ public class ALL : MonoBehaviour
         GameObject.Find("Num1").transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
         GameObject.Find("Num2").transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
         // zz is the first of the three prefab indices the next tile may be drawn from.
-        zz = Random.Range(0, Prefabs.Length);//随机生成哪一个字
+        zz = Random.Range(0, Prefabs.Length - 2);//随机生成哪一个字
         for (int i = 0; i < 8; i++)
         {
             for (int j = 0; j < 8; j++)
