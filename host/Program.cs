@@ -38,13 +38,19 @@ public static class Program
         {
             return;
         }
-        if (words[0] == "click" && words.Length > 1)
+        string number = words[0] == "wait" && words.Length > 1 ? words[1] : words.Length > 2 ? words[2] : "1";
+        int count;
+        if (!int.TryParse(number, out count))
         {
-            Click(words[1], words.Length > 2 ? int.Parse(words[2]) : 1);
+            Usage();
+        }
+        else if (words[0] == "click" && words.Length > 1)
+        {
+            Click(words[1], count);
         }
         else if (words[0] == "wait" && words.Length > 1)
         {
-            for (int i = int.Parse(words[1]); i > 0; i--)
+            for (int i = 0; i < count; i++)
             {
                 Frame(false);
             }
@@ -55,8 +61,13 @@ public static class Program
         }
         else
         {
-            Console.WriteLine("commands: click NAME [FRAMES], wait N, show [PREFIX]");
+            Usage();
         }
+    }
+
+    static void Usage()
+    {
+        Console.WriteLine("commands: click NAME [FRAMES], wait N, show [PREFIX]");
     }
 
     static void Click(string name, int frames)

@@ -41,7 +41,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         public Transform transform = new Transform();
-        public List<Component> components = new List<Component>();
+        internal List<Component> components = new List<Component>();
         bool active = true;
 
         /// <summary>
