@@ -87,22 +87,10 @@ namespace UnityEngine
                     Call(behaviour, "Update");
                 }
             }
-            foreach ((MonoBehaviour owner, IEnumerator routine) in due)
-            {
-                if (objects.Contains(owner.gameObject))
-                {
-                    Resume(owner, routine);
-                }
-            }
+            ResumeAll(due);
             List<(MonoBehaviour owner, IEnumerator routine)> ends = endOfFrame;
             endOfFrame = new List<(MonoBehaviour, IEnumerator)>();
-            foreach ((MonoBehaviour owner, IEnumerator routine) in ends)
-            {
-                if (objects.Contains(owner.gameObject))
-                {
-                    Resume(owner, routine);
-                }
-            }
+            ResumeAll(ends);
             foreach (GameObject go in destroyed)
             {
                 objects.RemoveAll(o => Within(o, go));
@@ -165,6 +153,18 @@ namespace UnityEngine
             else
             {
                 nextFrame.Add((owner, routine));
+            }
+        }
+
+        // Coroutines of destroyed objects have stopped.
+        static void ResumeAll(List<(MonoBehaviour owner, IEnumerator routine)> routines)
+        {
+            foreach ((MonoBehaviour owner, IEnumerator routine) in routines)
+            {
+                if (objects.Contains(owner.gameObject))
+                {
+                    Resume(owner, routine);
+                }
             }
         }
 
