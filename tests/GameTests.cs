@@ -166,13 +166,16 @@ public class GameTests
         Assert.False(Find("Timer").GetComponent<Text>().enabled);
     }
 
-    [Fact]
-    public void WrongMovesBackByTheFace()
+    // Wrong, or the timer running out while Wrong shows, takes the face back.
+    [Theory]
+    [InlineData("click Wrong")]
+    [InlineData("wait 1000")]
+    public void WrongMovesBackByTheFace(string judge)
     {
         ALL all = OpenMain();
         NumTurn num1 = Find("Num1").GetComponent<NumTurn>();
         Program.Do("click Num1");
-        Program.Do("click Wrong");
+        Program.Do(judge);
         Assert.Equal(1, num1.allNum1);
         Assert.True(all.Next);
         Assert.Null(Find("Wrong"));
@@ -227,44 +230,21 @@ public class GameTests
         Assert.True(all.Next);
     }
 
-    [Fact]
-    public void Switch2LeavesThePieceAndPassesTheTurn()
+    // Switch2, or the timer running out while Switch2 shows, passes without a move.
+    [Theory]
+    [InlineData("click Switch2")]
+    [InlineData("wait 1000")]
+    public void Switch2LeavesThePieceAndPassesTheTurn(string judge)
     {
         ALL all = OpenMain(bat: FirstRoll);
         NumTurn num1 = Find("Num1").GetComponent<NumTurn>();
         Program.Do("click Num1");
         int square = num1.allNum1;
-        Program.Do("click Switch2");
+        Program.Do(judge);
         Assert.Equal(square, num1.allNum1);
         Assert.Null(Find("SwitchNum"));
         Assert.Null(Find("Switch2"));
         Assert.True(all.Next);
-    }
-
-    [Fact]
-    public void TimeoutAppliesWrongsPenalty()
-    {
-        ALL all = OpenMain();
-        NumTurn num1 = Find("Num1").GetComponent<NumTurn>();
-        Program.Do("click Num1");
-        Program.Do("wait 1000");
-        Assert.Equal(1, num1.allNum1);
-        Assert.True(all.Next);
-        Assert.Null(Find("Wrong"));
-    }
-
-    [Fact]
-    public void TimeoutWhileSwitch2ShowsPassesWithoutAMove()
-    {
-        ALL all = OpenMain(bat: FirstRoll);
-        NumTurn num1 = Find("Num1").GetComponent<NumTurn>();
-        Program.Do("click Num1");
-        int square = num1.allNum1;
-        Program.Do("wait 1000");
-        Assert.Equal(square, num1.allNum1);
-        Assert.True(all.Next);
-        Assert.Null(Find("Switch2"));
-        Assert.Null(Find("SwitchNum"));
     }
 
     [Fact]
