@@ -20,11 +20,11 @@ public class Manager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Reloading the scene does not reset Time.timeScale. If this runs while paused, the new scene
-    /// starts with timeScale 0.
+    /// Reloading the scene does not reset Time.timeScale, so a pause is ended here first.
     /// </summary>
     public void ReStart()//重新开始游戏脚本
     {
+        Time.timeScale = 1;
 
         Application.LoadLevel ("Main");
     }//退出游戏脚本
@@ -37,6 +37,7 @@ public class Manager : MonoBehaviour {
 
     public void Return()
     {
+        Time.timeScale = 1;
 
         Application.LoadLevel("StartUI");
     }//隐藏界面

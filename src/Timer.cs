@@ -46,14 +46,12 @@ public class Timer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The countdown only moves while no pause panel is shown. Time.fixedDeltaTime is not
-        // scaled by Time.timeScale, so the pause in Manager.ChangeA would not stop it without this
-        // check.
+        // The countdown only moves while no pause panel is shown.
         if (TimerStart==true&&UIPlane.activeSelf==false)
         {
             if (timer > 0)
             {
-                timer = timer - Time.fixedDeltaTime;
+                timer = timer - Time.deltaTime;
 
                 // The "00" format rounds to whole seconds, so 3.6 shows as 04 and 0.4 shows as 00.
                 t.GetComponent<Text>().text = timer.ToString("00");

@@ -81,6 +81,12 @@ public class GameTests
         Assert.Equal("100%", text.text);
         Assert.Equal(1f, slider.value, 3);
         Assert.InRange(frames, 90, 110);
+        // The scene to load is kept from one GetInstance to the next.
+        Global.GetInstance().loadName = "End";
+        Program.Start("LoadingScene");
+        Program.Do("wait 110");
+        Global.GetInstance().loadName = "Main";
+        Assert.Equal("End", Engine.scene);
     }
 
     [Fact]
@@ -113,6 +119,10 @@ public class GameTests
         Assert.Equal(Placed(280, 281, 282, 225, 226, 227), all.GuaNum.Take(all.GuaNumnum));
         Assert.Equal(0.8f, Find("Num1").transform.localScale.x);
         Assert.Equal(0.6f, Find("Num2").transform.localScale.x);
+        // Seed 79 draws the first tile from the last prefabs.
+        Random.InitState(79);
+        Program.Start("Main");
+        Assert.Equal(64, Engine.objects.Count(o => o.transform.parent == Find("Board").transform));
     }
 
     [Fact]
@@ -129,8 +139,9 @@ public class GameTests
         Text timer = Find("Timer").GetComponent<Text>();
         Assert.True(timer.enabled);
         Assert.Equal("20", timer.text);
-        Program.Do("wait 100");
-        Assert.Equal("18", timer.text);
+        // Half the turn: 600 frames at 60 a second.
+        Program.Do("wait 600");
+        Assert.Equal("10", timer.text);
     }
 
     [Fact]
@@ -169,7 +180,7 @@ public class GameTests
     // Wrong, or the timer running out while Wrong shows, takes the face back.
     [Theory]
     [InlineData("click Wrong")]
-    [InlineData("wait 1000")]
+    [InlineData("wait 1200")]
     public void WrongMovesBackByTheFace(string judge)
     {
         ALL all = OpenMain();
@@ -233,7 +244,7 @@ public class GameTests
     // Switch2, or the timer running out while Switch2 shows, passes without a move.
     [Theory]
     [InlineData("click Switch2")]
-    [InlineData("wait 1000")]
+    [InlineData("wait 1200")]
     public void Switch2LeavesThePieceAndPassesTheTurn(string judge)
     {
         ALL all = OpenMain(bat: FirstRoll);
@@ -258,7 +269,7 @@ public class GameTests
         Program.Do("wait 100");
         Assert.Equal(left, timer.timer);
         Program.Do("click ChangeA");
-        Program.Do("wait 100");
+        Program.Do("wait 120");
         Assert.True(timer.timer < left - 1.9f);
     }
 
@@ -296,9 +307,11 @@ public class GameTests
         Program.Do("click ReStart");
         Assert.Equal("Main", Engine.scene);
         Assert.NotSame(board, Find("Board"));
+        Assert.Equal(1, Time.timeScale);
         Program.Do("click ChangeA");
         Program.Do("click Return");
         Assert.Equal("StartUI", Engine.scene);
+        Assert.Equal(1, Time.timeScale);
         OpenMain();
         Program.Do("click ChangeA");
         Program.Do("click Quit");

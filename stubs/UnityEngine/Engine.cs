@@ -55,6 +55,8 @@ namespace UnityEngine
             Input.up = Input.held && !held;
             Input.held = held;
             Input.mousePosition = mouse;
+            // The host's frames stand for 60 a second, scaled as Unity scales them.
+            Time.deltaTime = Time.timeScale / 60f;
             foreach (AsyncOperation op in loads.ToArray())
             {
                 op.Step();

@@ -9,6 +9,32 @@ namespace UnityEngine
     {
         public string name;
 
+        // As in Unity, a component made with new and on no object counts as null.
+        static bool IsNull(Object o)
+        {
+            return ReferenceEquals(o, null) || (o is Component c && ReferenceEquals(c.gameObject, null));
+        }
+
+        public static bool operator ==(Object a, Object b)
+        {
+            return IsNull(a) || IsNull(b) ? IsNull(a) && IsNull(b) : ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b)
+        {
+            return !(a == b);
+        }
+
+        public override bool Equals(object other)
+        {
+            return other is Object o && this == o;
+        }
+
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+
         /// <summary>
         /// Copies the object, with its SpriteRenderer, into the current scene at the position,
         /// named as the original plus "(Clone)".

@@ -204,7 +204,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1;
-        public static float fixedDeltaTime = 0.02f;
+        public static float deltaTime;
     }
 
     public class AsyncOperation
