@@ -34,8 +34,3 @@ namespace UnityEngine.SceneManagement
         }
     }
 }
-
-// Conti.cs names this namespace in a using and uses nothing from it.
-namespace UnityEngine.SocialPlatforms.Impl
-{
-}
